@@ -1,0 +1,375 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent(typeof (CharacterController))]
+public class airplanecontroll : MonoBehaviour 
+{
+	public AudioClip DiamondSound;
+	public AudioClip touchdown;
+	public static int money ;
+	public Transform pieces; 
+	public Transform explosion;
+	public Transform spawnpoint;
+	public Transform explosionwater;
+	public AudioClip explosionsound;
+	public Transform planedown;
+	public Transform prefabtext;
+	public Transform touchpads;
+	public string terrainname = "MOBILETR4";
+	public string watername = "water";
+	private bool gotoGUI;
+	
+	//GameObject:
+	public static float airplaneangley;
+	
+	public static float rotationx;
+	public static float rotationy;
+	public static float rotationz;
+	public float positionx;
+	public static float positiony;
+	public float positionz;
+	
+	public float rotateback;
+	
+	
+	public bool displaybrake;
+		
+	//PlaneIterations
+	public static float speed;
+	public float uplift;
+	public float rightleftsoft;
+	public float rightleftsoftabs;
+	public float divesalto;
+	public float diveblocker;
+	
+
+	public Joystick moveTouchPad;
+	public Joystick rotateTouchPad;
+	public string @string;
+	public string string2;
+	public float turningSpeed;
+	public float climbSpeed;
+	public string stabilizer;
+	public float value = 0.011f;
+	public float vSliderValue ;
+	public float dropSlider; 
+	
+	
+	//Speedrate
+	public bool checkifonrunway;
+	public string runway = "Runway";
+	public float gravity = 150;
+	public bool allowTakeoff;
+	public float grav;
+	
+	public bool getclimbrate;
+	public GUIStyle style;
+	
+	public bool checktouchaudio;
+	private bool touchedrunway;
+
+	public Transform fan1;
+	public Transform fan2;
+	public float fanrotation;
+
+
+	public virtual void Awake()
+	{
+		checktouchaudio = false;
+		speed = 0;
+		audio.volume = 0;
+	}
+	
+	public virtual void OnGUI()
+	{
+		
+		if(!gotoGUI)
+		{
+			GUI.Label(new Rect(10,10,100,20), "Throttle:");
+		    GUI.skin.verticalSliderThumb = style;
+			// Slider runs from 6 at the top down to 0; its value is the target that speed eases
+			// toward in Update.
+			vSliderValue = GUI.VerticalSlider(new Rect(15,Screen.height - 340,200,150),vSliderValue, 6.0f, 0.0f);
+	
+		    GUI.Label(new Rect(80,10,100,20), speed.ToString());
+		}
+	}
+
+	/// <summary>
+	/// Matches colliders by exact GameObject name, so renaming the runway, terrain or water object
+	/// in the scene silently disables these branches.
+	/// </summary>
+	public virtual void OnCollisionEnter( Collision collision ) 
+	{
+	if(collision.gameObject.name == runway)
+		{
+		    // checktouchaudio starts false and is set only on leaving the runway, so the touchdown
+		    // sound plays on landings but not on the initial spawn contact.
+		    if(checktouchaudio == true)
+			{
+			AudioSource.PlayClipAtPoint(touchdown, transform.position);
+			}
+		displaybrake = true;
+		checkifonrunway = true;
+	    touchedrunway = true;
+		}
+	if(collision.gameObject.name == terrainname)
+		{
+			gotoGUI = true;
+		    Instantiate(explosion, spawnpoint.transform.position, transform.rotation);//Explode
+			Instantiate(pieces, spawnpoint.transform.position, transform.rotation);
+			AudioSource.PlayClipAtPoint(explosionsound, transform.position, 1f);
+			// The camera is unparented before planedown is destroyed, so it stays in the scene to
+			// watch the explosion.
+			transform.Find("Main Camera").parent = null;
+			Destroy(planedown.gameObject);
+			Destroy(touchpads.gameObject);
+		}
+		
+		if(collision.gameObject.name == watername)
+		{
+			gotoGUI = true;
+		    Instantiate(explosionwater, spawnpoint.transform.position, transform.rotation);//Explode
+			AudioSource.PlayClipAtPoint(explosionsound, transform.position, 1f);
+			transform.Find("Main Camera").parent = null;
+			Destroy(planedown.gameObject);
+			Destroy(touchpads.gameObject);
+		}
+	}
+	
+	public virtual void OnCollisionExit( Collision collision ) 
+	{
+	if(collision.gameObject.name == runway)
+		{
+		// Once airborne the rigidbody gets heavy drag, which damps the upward force added every
+		// physics step.
+		gameObject.rigidbody.drag = 60f;
+        checkifonrunway = false;
+		displaybrake = false;
+		touchedrunway = false;
+		checktouchaudio = true;
+		}
+	}
+	
+
+	
+	public virtual void FixedUpdate() 
+	{
+		// Lerp clamps t to 1, so this is simply an upward force equal to speed.
+		rigidbody.AddRelativeForce (0, Mathf.Lerp(0,speed,20), 0);
+	}
+	
+	public virtual void Update()
+	{
+    bool y = true;
+	
+	
+	// Forward motion is kinematic Translate, not physics; at speed 6 the plane moves about 5.4
+	// units per second.
+	transform.Translate (0,0,speed*Time.deltaTime*0.9f);
+
+	
+	//DIFFERENTIALS:
+	if(speed > 4 && checkifonrunway == y)
+	{
+	allowTakeoff = true;
+	touchedrunway = false;
+	}
+
+	    // Eases toward the slider at 10% of the gap per second, so reaching full throttle takes
+	    // many seconds.
+	    speed = Mathf.Lerp(speed,vSliderValue,Time.deltaTime*0.1f);
+		if(audio.pitch > 0.5f)
+	    audio.volume = audio.volume + 0.01f;
+		if(audio.pitch < 0.5f)
+		audio.volume = audio.volume - 0.01f;
+		if(audio.pitch <= 2)
+		audio.pitch = speed/2;
+		if(audio.pitch >= 2)
+		audio.pitch = 1.999f;
+		
+		
+		
+	// grav goes negative above about 1.72 speed; with the speed cap of 3.5 this sinks the plane
+	// only when slow and off the runway.
+	grav = 10 - speed*5.8f;
+	
+	
+	
+	if(grav > -0.12f && speed <= 3.5f && checkifonrunway == false)
+	transform.Translate (Vector3.down*Time.deltaTime*grav);
+	
+	
+	//AIRPLANE STATS:
+	airplaneangley = transform.eulerAngles.y;
+	
+	// Euler angles come back in 0..360, so the bank checks below treat values over 180 as the
+	// negative side.
+	rotationx = transform.eulerAngles.x;
+	rotationy = transform.eulerAngles.y;
+	rotationz = transform.eulerAngles.z;
+	positionx = transform.position.x;
+	positiony = transform.position.y;
+	positionz = transform.position.z;
+	
+	// The tiny t makes fanrotation effectively equal to speed.
+	fanrotation = Mathf.Lerp(speed,vSliderValue,Time.deltaTime*0.0001f);
+	fan1.Rotate(0,0,Time.deltaTime*fanrotation*400);
+	fan2.Rotate(0,0,Time.deltaTime*fanrotation*400);
+	
+	/////////SOFT TOUCH ON RUNWAY://///////////////
+	
+	if(touchedrunway)
+	{
+		// While rolling on the runway, vertical stick input on the rotate pad steers yaw instead
+		// of pitch and roll.
+		if(rotateTouchPad.position.y < 0)
+		transform.Rotate(0,-speed*Time.deltaTime*1.2f,0);
+		if(rotateTouchPad.position.y > 0)
+		transform.Rotate(0,speed*Time.deltaTime*1.2f,0);
+		// Zeroing pad input blocks pitch and roll while the plane is on the ground.
+		moveTouchPad.position.x = 0;
+		rotateTouchPad.position.x = 0;
+		moveTouchPad.position.y = 0;
+		if(speed>0) transform.Rotate (0, Time.deltaTime*18*rightleftsoft, 0, Space.World);
+		if(speed>0) transform.Rotate (0,0, Time.deltaTime*18*(1 - rightleftsoftabs - diveblocker)*rotateTouchPad.position.x*-1);	
+		
+		if(rotateTouchPad.position.x < 0 && rotationz > 0 && rotationz < 90)
+		rightleftsoft = ((rotationz*2.2f)/100)*-1;
+		// 7.92 = 360*2.2/100, so a right bank near 360 degrees maps to a small positive
+		// rightleftsoft; e.g. z=340 gives 0.44.
+		if(rotateTouchPad.position.x > 0 && rotationz > 270)
+		rightleftsoft = 7.92f - ((rotationz*2.2f)/100);
+
+		
+		
+		// With the stick centred, rightleftsoft decays by 40% per second toward zero.
+		if(rotateTouchPad.position.x == 0 && rightleftsoft != 0 && rightleftsoft > 0)
+		rightleftsoft = rightleftsoft - (0.4f*Time.deltaTime*rightleftsoft);
+		
+		if(rotateTouchPad.position.x == 0 && rightleftsoft != 0 && rightleftsoft < 0)
+		rightleftsoft = rightleftsoft + (0.4f*Time.deltaTime*-rightleftsoft);
+		
+		if(rightleftsoft >= 1)
+		rightleftsoft = 1;
+		
+		if(rightleftsoft <= -1)
+		rightleftsoft = -1;
+		
+		
+		// Snaps tiny residues to zero so the decay actually ends.
+		if(rightleftsoft < 0.01f && rightleftsoft > -0.01f)
+		rightleftsoft = 0;
+		
+		rightleftsoftabs = Mathf.Abs(rightleftsoft);
+		
+		
+		if(rotationx < 90)
+		divesalto = rotationx/10;
+		
+		if(rotationx > 90)
+		divesalto = rotationx/-10;	
+		
+		// Nose-down pitch of up to 90 reduces roll authority; at x=60 diveblocker is 0.3.
+		if(rotationx < 90)
+		diveblocker = rotationx/200;	
+		else
+		diveblocker = 0;		
+		
+		
+		
+		
+		if(rotationz < 180 && rotateTouchPad.position.x > 0)
+		transform.Rotate (0,0, rightleftsoft*Time.deltaTime*18);
+		
+		if(rotationz > 180 && rotateTouchPad.position.x < 0)
+		transform.Rotate (0,0, rightleftsoft*Time.deltaTime*18);
+		
+		// With the stick centred the plane rolls back toward level; banks between 135 and 225
+		// degrees (inverted) are left alone.
+		if(rotateTouchPad.position.x == 0)
+		{
+			if(rotationz < 135)
+			transform.Rotate (0,0, rightleftsoftabs*Time.deltaTime*-18);	
+	
+			if(rotationz > 225)
+			transform.Rotate (0,0, rightleftsoftabs*Time.deltaTime*18);		
+		}
+	}	
+
+	
+	
+	
+	//PLANE STEERING:
+	if(allowTakeoff == y && touchedrunway != y)
+	{
+	if(moveTouchPad.position.y <= 0)
+	transform.Rotate (moveTouchPad.position.y*Time.deltaTime*8,0,0);
+	
+	
+
+	if(moveTouchPad.position.y > 0)
+	transform.Rotate (moveTouchPad.position.y*Time.deltaTime*8,0,0);
+	
+	
+	
+	
+	if(speed>0) transform.Rotate (0, Time.deltaTime*18*rightleftsoft, 0, Space.World);
+	
+	if(speed>0) transform.Rotate (0,0, Time.deltaTime*18*(1 - rightleftsoftabs - diveblocker)*rotateTouchPad.position.x*-1);
+	
+	if(rotateTouchPad.position.x < 0 && rotationz > 0 && rotationz < 90)
+	rightleftsoft = ((rotationz*2.2f)/100)*-1;
+	if(rotateTouchPad.position.x > 0 && rotationz > 270)
+	rightleftsoft = 7.92f - ((rotationz*2.2f)/100);
+	
+	if(rotateTouchPad.position.x == 0 && rightleftsoft != 0 && rightleftsoft > 0)
+	rightleftsoft = rightleftsoft - (0.4f*Time.deltaTime*rightleftsoft);
+	
+	if(rotateTouchPad.position.x == 0 && rightleftsoft != 0 && rightleftsoft < 0)
+	rightleftsoft = rightleftsoft + (0.4f*Time.deltaTime*-rightleftsoft);
+	
+	if(rightleftsoft >= 1)
+	rightleftsoft = 1;
+	
+	if(rightleftsoft <= -1)
+	rightleftsoft = -1;
+	
+	
+	if(rightleftsoft < 0.01f && rightleftsoft > -0.01f)
+	rightleftsoft = 0;
+	
+	rightleftsoftabs = Mathf.Abs(rightleftsoft);
+	
+	
+	if(rotationx < 90)
+	divesalto = rotationx/10;
+	
+	if(rotationx > 90)
+	divesalto = rotationx/-10;	
+	
+	if(rotationx < 90)
+	diveblocker = rotationx/200;	
+	else
+	diveblocker = 0;		
+	
+	////// Rotation Controll from -360 to 360 by left right controll: //////
+	if(rotationz < 180 && rotateTouchPad.position.x > 0)
+	transform.Rotate (0,0, rightleftsoft*Time.deltaTime*18);
+	
+	if(rotationz > 180 && rotateTouchPad.position.x < 0)
+	transform.Rotate (0,0, rightleftsoft*Time.deltaTime*18);
+	
+	if(rotateTouchPad.position.x == 0)
+	{
+		if(rotationz < 135)
+		transform.Rotate (0,0, rightleftsoftabs*Time.deltaTime*-18);	
+
+		if(rotationz > 225)
+		transform.Rotate (0,0, rightleftsoftabs*Time.deltaTime*18);		
+	}
+	}
+
+	}
+
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+[System.Serializable]
+public class homing7 : MonoBehaviour {
+	public float Speed;
+	public float Turn;
+
+	public void Update () {
+		// Repeated calls keep the earliest schedule, so the missile is removed five seconds after
+		// its first frame.
+		Destroy(this.gameObject, 5);
+		GameObject[] gameobjects = GameObject.FindGameObjectsWithTag("target");
+		GameObject closest = null;
+		float distance = Mathf.Infinity;
+
+		foreach (GameObject ua in gameobjects) {
+			Vector3 diff = this.transform.position - ua.transform.position;
+			// Squared distance is enough for comparing and avoids a square root.
+			float cur = diff.sqrMagnitude;
+			if (cur < distance) {
+				closest = ua;
+				distance = cur;
+			}
+		}
+
+		// Turn*deltaTime is the fraction of the turn toward the nearest "target" closed per frame,
+		// then the missile moves forward at Speed.
+		this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.LookRotation(closest.transform.position - this.transform.position), Turn * Time.deltaTime);
+		this.transform.position = this.transform.position + (this.transform.forward * Speed * Time.deltaTime);
+	}
+	public void OnTriggerEnter(Collider collision) {
+	Destroy(this.gameObject);
+	}
+}

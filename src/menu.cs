@@ -1,0 +1,77 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Terrain selection menu; each button loads a level additively and hands control to aircraft
+/// selection.
+/// </summary>
+[Serializable]
+public class menu : MonoBehaviour
+{
+	public Transform Camera;
+
+	public Transform prefab;
+
+	/// <summary>
+	/// Menu starts enabled and aircraft selection disabled, both on the Camera object.
+	/// </summary>
+	public virtual void Awake()
+	{
+		((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = false;
+		((menu)Camera.GetComponent(typeof(menu))).enabled = true;
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.Box(new Rect(10f, 0f, 200f, Screen.height), "Select Terrain");
+		if (GUI.Button(new Rect(10f, 50f, 200f, 50f), "Grassy Hills"))
+		{
+			// The spawned prefab is removed after 3 seconds.
+			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			// Additive load keeps this scene's objects, including the camera holding both
+			// components.
+			Application.LoadLevelAdditive(1);
+			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
+			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+		}
+		if (GUI.Button(new Rect(10f, 110f, 200f, 50f), "Ocean Islands"))
+		{
+			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Application.LoadLevelAdditive(2);
+			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
+			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+		}
+		if (GUI.Button(new Rect(10f, 170f, 200f, 50f), "Valley Ranges"))
+		{
+			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Application.LoadLevelAdditive(3);
+			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
+			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+		}
+		if (GUI.Button(new Rect(10f, 230f, 200f, 50f), "Snowy Mountains"))
+		{
+			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Application.LoadLevelAdditive(4);
+			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
+			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+		}
+		if (GUI.Button(new Rect(10f, 290f, 200f, 50f), "Desert Dunes"))
+		{
+			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Application.LoadLevelAdditive(5);
+			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
+			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+		}
+		if (GUI.Button(new Rect(10f, 350f, 200f, 50f), "Mountain Ranges"))
+		{
+			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Application.LoadLevelAdditive(6);
+			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
+			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
