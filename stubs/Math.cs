@@ -73,8 +73,9 @@ namespace UnityEngine
 
 		static float Degrees(float radians)
 		{
+			// Adding 0 turns -0 into 0; a tiny negative angle wraps to 0, not 360.
 			float d = radians * Mathf.Rad2Deg % 360;
-			return d < 0 ? d + 360 : d;
+			return d < 0 ? (d + 360) % 360 : d + 0;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward)
