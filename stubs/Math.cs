@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) => From(a.ToNumerics() + b.ToNumerics());
 		public static Vector3 operator -(Vector3 a, Vector3 b) => From(a.ToNumerics() - b.ToNumerics());
 		public static Vector3 operator *(Vector3 a, float d) => From(a.ToNumerics() * d);
-		public static Vector3 operator *(float d, Vector3 a) => a * d;
 
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 
