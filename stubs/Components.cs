@@ -128,10 +128,12 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) => Host.drawn.Add(text);
 		public static void Box(Rect position, string text) => Host.drawn.Add(text);
 
-		public static bool Button(Rect position, string text) => Host.press is Vector2 p && position.Contains(p);
+		public static bool Button(Rect position, string text) => Pressed(position);
 
 		/// <summary>The value at the press's height (top of the rect is topValue) when pressed inside, else value.</summary>
 		public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue) =>
-			Host.press is Vector2 p && position.Contains(p) ? Mathf.Lerp(topValue, bottomValue, (p.y - position.y) / position.height) : value;
+			Pressed(position) ? Mathf.Lerp(topValue, bottomValue, (Host.press.Value.y - position.y) / position.height) : value;
+
+		static bool Pressed(Rect position) => Host.press is Vector2 p && position.Contains(p);
 	}
 }

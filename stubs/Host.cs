@@ -45,11 +45,7 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < frames; i++)
 			{
-				foreach (var script in Scripts().Where(s => !s.awoken))
-				{
-					script.awoken = true;
-					Send(script, "Awake");
-				}
+				Awaken(Scripts().Where(s => !s.awoken).ToList());
 				foreach (var script in Scripts().Where(s => s.enabled && !s.started))
 				{
 					script.started = true;
@@ -72,11 +68,19 @@ namespace UnityEngine
 		static List<MonoBehaviour> Scripts() =>
 			objects.Where(o => o.live).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
+		static void Awaken(List<MonoBehaviour> scripts)
+		{
+			foreach (var script in scripts)
+			{
+				script.awoken = true;
+				Send(script, "Awake");
+			}
+		}
+
 		static void Each(string message)
 		{
-			foreach (var script in Scripts())
-				if (script.enabled && script.gameObject.live)
-					Send(script, message);
+			foreach (var script in Scripts().Where(s => s.enabled))
+				Send(script, message);
 		}
 
 		static void Move(Rigidbody body)
@@ -105,11 +109,7 @@ namespace UnityEngine
 			var source = original is Component c ? c.gameObject : (GameObject)original;
 			var copy = CopyTree(source, null, source.name + "(Clone)");
 			place?.Invoke(copy.transform);
-			foreach (var script in Tree(copy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
-			{
-				script.awoken = true;
-				Send(script, "Awake");
-			}
+			Awaken(Tree(copy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList());
 			return original is Component ? copy.components[source.components.IndexOf((Component)original)] : copy;
 		}
 

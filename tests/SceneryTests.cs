@@ -5,6 +5,8 @@ using Xunit;
 /// <summary>The menu, the cameras, the enemy plane and the seagulls.</summary>
 public class SceneryTests : SceneTest
 {
+	static readonly Vector3[] Route = { new Vector3(0, 0, 30), new Vector3(30, 0, 30) };
+
 	[Theory]
 	[InlineData(1)]
 	[InlineData(2)]
@@ -106,7 +108,7 @@ public class SceneryTests : SceneTest
 	[Fact]
 	public void Seagulls_take_a_route_and_fly_from_waypoint_to_waypoint()
 	{
-		var birds = Scene.Seagulls(2, new[] { new Vector3(0, 0, 30), new Vector3(30, 0, 30) }, new[] { new Vector3(0, 0, 30), new Vector3(-30, 0, 30) });
+		var birds = Scene.Seagulls(2, Route, new[] { new Vector3(0, 0, 30), new Vector3(-30, 0, 30) });
 		int before = Core.BirdOnScene;
 		Host.Step();
 		Assert.Equal(before + 2, Core.BirdOnScene);
@@ -136,7 +138,7 @@ public class SceneryTests : SceneTest
 	public void Cries_come_again_once_the_heat_cools()
 	{
 		Core.heat = 0;
-		Scene.Seagulls(2, new[] { new Vector3(0, 0, 30), new Vector3(30, 0, 30) });
+		Scene.Seagulls(2, Route);
 		Host.Step(1000);
 		Assert.InRange(Host.clipsPlayed.Count, 20, 1000);
 	}
@@ -144,7 +146,7 @@ public class SceneryTests : SceneTest
 	[Fact]
 	public void A_shot_seagull_falls_and_is_removed_2_seconds_later()
 	{
-		var bird = Scene.Seagulls(1, new[] { new Vector3(0, 0, 30), new Vector3(30, 0, 30) })[0];
+		var bird = Scene.Seagulls(1, Route)[0];
 		Host.Step();
 		int before = Core.BirdOnScene;
 		float height = bird.transform.position.y;
