@@ -77,9 +77,10 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Only started scripts: one copied in during this frame waits for its Start on the next.</summary>
 		static void Each(string message)
 		{
-			foreach (var script in Scripts().Where(s => s.enabled))
+			foreach (var script in Scripts().Where(s => s.enabled && s.started))
 				Send(script, message);
 		}
 
