@@ -45,19 +45,21 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < frames; i++)
 			{
-				Awaken(Scripts().Where(s => !s.awoken).ToList());
-				foreach (var script in Scripts().Where(s => s.enabled && !s.started))
+				// Destroys wait for the frame's end and copies for the next frame's Start, so one list serves the frame.
+				var scripts = Scripts();
+				Awaken(scripts.Where(s => !s.awoken).ToList());
+				foreach (var script in scripts.Where(s => s.enabled && !s.started))
 				{
 					script.started = true;
 					Send(script, "Start");
 				}
-				Each("FixedUpdate");
+				Each(scripts, "FixedUpdate");
 				foreach (var body in objects.Where(o => o.live).Select(o => o.rigidbody).Where(b => b != null).ToList())
 					Move(body);
-				Each("Update");
-				Each("LateUpdate");
+				Each(scripts, "Update");
+				Each(scripts, "LateUpdate");
 				drawn.Clear();
-				Each("OnGUI");
+				Each(scripts, "OnGUI");
 				press = null;
 				frame++;
 				foreach (var due in pending.Where(p => p.Value <= frame * (double)step + 1e-6).Select(p => p.Key).ToList())
@@ -78,9 +80,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>Only started scripts: one copied in during this frame waits for its Start on the next.</summary>
-		static void Each(string message)
+		static void Each(List<MonoBehaviour> scripts, string message)
 		{
-			foreach (var script in Scripts().Where(s => s.enabled && s.started))
+			foreach (var script in scripts.Where(s => s.enabled && s.started))
 				Send(script, message);
 		}
 
