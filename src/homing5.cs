@@ -25,7 +25,8 @@ public class homing5 : MonoBehaviour {
 
 		// Turn*deltaTime is the fraction of the turn toward the nearest "target" closed per frame,
 		// then the missile moves forward at Speed.
-		this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.LookRotation(closest.transform.position - this.transform.position), Turn * Time.deltaTime);
+		if (closest != null)
+			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.LookRotation(closest.transform.position - this.transform.position), Turn * Time.deltaTime);
 		this.transform.position = this.transform.position + (this.transform.forward * Speed * Time.deltaTime);
 	}
 	public void OnTriggerEnter(Collider collision) {

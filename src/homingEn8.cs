@@ -32,7 +32,8 @@ public class homingEn8 : MonoBehaviour
 				nearest = array[i];
 			}
 		}
-		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(nearest.transform.position - transform.position), Turn * Time.deltaTime);
+		if (nearest != null)
+			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(nearest.transform.position - transform.position), Turn * Time.deltaTime);
 		transform.position = transform.position + transform.forward * Speed * Time.deltaTime;
 	}
 

@@ -22,7 +22,7 @@ public class WeaponTests : SceneTest
 	[InlineData(typeof(homingEn6), "followme")]
 	[InlineData(typeof(homingEn7), "followme")]
 	[InlineData(typeof(homingEn8), "followme")]
-	public void A_missile_flies_at_the_nearest_of_its_targets_and_is_gone_after_5_seconds_or_a_hit(Type homing, string tag)
+	public void A_missile_flies_at_the_nearest_of_its_targets_or_straight_on_without_one_and_is_gone_after_5_seconds_or_a_hit(Type homing, string tag)
 	{
 		Target(tag, new Vector3(-50, 0, 40));
 		Target(tag, new Vector3(10, 0, 20));
@@ -43,6 +43,13 @@ public class WeaponTests : SceneTest
 		second.gameObject.SendMessage("OnTriggerEnter", new GameObject("wing").AddComponent<Collider>());
 		Host.Step();
 		Assert.Null(GameObject.Find("missile"));
+
+		foreach (var target in GameObject.FindGameObjectsWithTag(tag))
+			UnityEngine.Object.Destroy(target);
+		Host.Step();
+		var alone = Scene.Missile(homing, new Vector3(0, 0, 0), 10, 50);
+		Host.Step();
+		Assert.Equal(10 * Host.step, alone.transform.position.z, 4);
 	}
 
 	static void Target(string tag, Vector3 position) => new GameObject(tag) { tag = tag }.transform.position = position;
