@@ -38,7 +38,7 @@ public class enemyphysics : MonoBehaviour
 			if (climb == true)
 				rotupdown -= 0.01f;
 			if (climb == false)
-				rotupdown = Mathf.Lerp(0, rotupdown, Time.deltaTime * 0.1f);
+				rotupdown = Mathf.Lerp(rotupdown, 0, Time.deltaTime * 0.1f);
 			if (decend == true)
 				rotupdown += 0.01f;
 			if (turnRight == true) {

@@ -87,10 +87,10 @@ public class SceneryTests : SceneTest
 
 	[Theory]
 	[InlineData(true, false, false, false, 0.99f, 0, 0)]
-	[InlineData(false, true, false, false, 0.012f, 0, 0)]
-	[InlineData(false, false, true, false, 0.002f, 0.03f, -0.02f)]
-	[InlineData(false, false, false, true, 0.002f, -0.03f, 0.02f)]
-	[InlineData(false, false, false, false, 0.002f, 0, 0)]
+	[InlineData(false, true, false, false, 1.008f, 0, 0)]
+	[InlineData(false, false, true, false, 0.998f, 0.03f, -0.02f)]
+	[InlineData(false, false, false, true, 0.998f, -0.03f, 0.02f)]
+	[InlineData(false, false, false, false, 0.998f, 0, 0)]
 	public void The_enemy_flags_change_its_rotation_rates(bool climb, bool decend, bool turnRight, bool turnLeft, float rotupdown, float rot2, float rot3)
 	{
 		var enemy = Scene.Enemy(new Vector3(0, 0, 0));
