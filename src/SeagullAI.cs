@@ -72,6 +72,8 @@ public class SeagullAI : MonoBehaviour
 	/// </summary>
 	public void ApplyDamage()
 	{
+		if (dead)
+			return;
 		dead = true;
 		rigidbody.useGravity = true;
 		Vector3 velocity = rigidbody.velocity;
@@ -80,7 +82,7 @@ public class SeagullAI : MonoBehaviour
 		
 		anim.animation.Stop();
 		Destroy(gameObject, 2);
-		// Decrements the count raised in Start, so ApplyDamage must run at most once per bird.
+		// Decrements the count raised in Start; a bird already dead returns above, so once per bird.
 		Core.BirdOnScene--;
 	}
 }
