@@ -97,7 +97,7 @@ public class airplanecontrol : MonoBehaviour
 			
 		}
 		
-		if (collision.gameObject.name == terrainname) {
+		if (collision.gameObject.name == terrainname && !gotoGUI) {
 			// Hides the throttle GUI once crashed.
 			gotoGUI = true;
 			
@@ -119,7 +119,7 @@ public class airplanecontrol : MonoBehaviour
 		}
 		
 		
-		if (collision.gameObject.name == watername) {
+		if (collision.gameObject.name == watername && !gotoGUI) {
 			gotoGUI = true;
 			
 			

@@ -113,7 +113,7 @@ public class airplanecontroll : MonoBehaviour
 		checkifonrunway = true;
 	    touchedrunway = true;
 		}
-	if(collision.gameObject.name == terrainname)
+	if(collision.gameObject.name == terrainname && !gotoGUI)
 		{
 			gotoGUI = true;
 		    Instantiate(explosion, spawnpoint.transform.position, transform.rotation);//Explode
@@ -126,7 +126,7 @@ public class airplanecontroll : MonoBehaviour
 			Destroy(touchpads.gameObject);
 		}
 		
-		if(collision.gameObject.name == watername)
+		if(collision.gameObject.name == watername && !gotoGUI)
 		{
 			gotoGUI = true;
 		    Instantiate(explosionwater, spawnpoint.transform.position, transform.rotation);//Explode

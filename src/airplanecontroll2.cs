@@ -107,7 +107,7 @@ public class airplanecontroll2 : MonoBehaviour
 		checkifonrunway = true;
 	    touchedrunway = true;
 		}
-	if(collision.gameObject.name == terrainname)
+	if(collision.gameObject.name == terrainname && !gotoGUI)
 		{
 			gotoGUI = true;
 		    Instantiate(explosion, spawnpoint.transform.position, transform.rotation);//Explode
@@ -118,7 +118,7 @@ public class airplanecontroll2 : MonoBehaviour
 			Destroy(touchpads.gameObject);
 		}
 		
-		if(collision.gameObject.name == watername)
+		if(collision.gameObject.name == watername && !gotoGUI)
 		{
 			gotoGUI = true;
 		    Instantiate(explosionwater, spawnpoint.transform.position, transform.rotation);//Explode

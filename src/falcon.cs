@@ -95,7 +95,7 @@ public class falcon : MonoBehaviour {
 	touchedrunway = true;
 	}
 
-	if (collision.gameObject.name == terrainname)
+	if (collision.gameObject.name == terrainname && !gotoGUI)
 	{
 	gotoGUI = true;
 	Instantiate(explosion, spawnpoint.transform.position, transform.rotation);
@@ -106,7 +106,7 @@ public class falcon : MonoBehaviour {
 	Destroy(touchpads.gameObject);
 	}
 
-	if (collision.gameObject.name == watername)
+	if (collision.gameObject.name == watername && !gotoGUI)
 	{
 	gotoGUI = true;
 	Instantiate(explosionwater, spawnpoint.transform.position, transform.rotation);

@@ -166,7 +166,7 @@ public class jetcontrol : MonoBehaviour
 			checkifonrunway = true;
 			touchedrunway = true;
 		}
-		if (collision.gameObject.name == terrainname)
+		if (collision.gameObject.name == terrainname && !gotoGUI)
 		{
 			// Hides the throttle GUI after a crash.
 			gotoGUI = true;
@@ -179,7 +179,7 @@ public class jetcontrol : MonoBehaviour
 			Destroy(planedown.gameObject);
 			Destroy(touchpads.gameObject);
 		}
-		if (collision.gameObject.name == watername)
+		if (collision.gameObject.name == watername && !gotoGUI)
 		{
 			gotoGUI = true;
 			Instantiate(explosionwater, spawnpoint.transform.position, transform.rotation);
