@@ -172,14 +172,12 @@ public class airplanecontrol : MonoBehaviour
 	
 	public void  Update()
 	{
-		bool y = true;
-
 		transform.Translate(0, 0, speed * Time.deltaTime * 0.9f);
 
 		// Takeoff control unlocks only once speed passes 4 while on the runway; it is never reset
 		// afterwards.
 		if (speed > 4) {
-			if (checkifonrunway == y) {
+			if (checkifonrunway) {
 				allowTakeoff = true;
 				touchedrunway = false;
 			}
@@ -323,7 +321,7 @@ public class airplanecontrol : MonoBehaviour
 		
 		// Airborne flight: the same bank logic as the runway block, plus pitch from the move pad's
 		// y at 3 degrees per second per unit.
-		if (allowTakeoff == y && touchedrunway != y) {
+		if (allowTakeoff && !touchedrunway) {
 			
 		
 			

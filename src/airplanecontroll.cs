@@ -161,7 +161,6 @@ public class airplanecontroll : MonoBehaviour
 	
 	public virtual void Update()
 	{
-    bool y = true;
 	
 	
 	// Forward motion is kinematic Translate, not physics; at speed 6 the plane moves about 5.4
@@ -170,7 +169,7 @@ public class airplanecontroll : MonoBehaviour
 
 	
 	//DIFFERENTIALS:
-	if(speed > 4 && checkifonrunway == y)
+	if(speed > 4 && checkifonrunway)
 	{
 	allowTakeoff = true;
 	touchedrunway = false;
@@ -301,7 +300,7 @@ public class airplanecontroll : MonoBehaviour
 	
 	
 	//PLANE STEERING:
-	if(allowTakeoff == y && touchedrunway != y)
+	if(allowTakeoff && !touchedrunway)
 	{
 	if(moveTouchPad.position.y <= 0)
 	transform.Rotate (moveTouchPad.position.y*Time.deltaTime*8,0,0);

@@ -145,14 +145,13 @@ public class airplanecontroll2 : MonoBehaviour
 	
 	public virtual void FixedUpdate() 
 	{
-        bool y = true;
 	
 	// Forward movement is applied per physics step here, so it scales with the fixed timestep
 	// rather than with deltaTime.
 	transform.Translate (0,0,speed/200);
 	
 	//DIFFERENTIALS:
-	if(speed > 4 && checkifonrunway == y)
+	if(speed > 4 && checkifonrunway)
 	{
 	allowTakeoff = true;
 	touchedrunway = false;
@@ -163,7 +162,6 @@ public class airplanecontroll2 : MonoBehaviour
 	
 	public virtual void Update()
 	{
-        bool y = true;
 		
 
 
@@ -270,7 +268,7 @@ public class airplanecontroll2 : MonoBehaviour
 
 	
 	//PLANE STEERING:
-	if(allowTakeoff == y && touchedrunway != y)
+	if(allowTakeoff && !touchedrunway)
 	{
 	if(moveTouchPad.position.y <= 0)
 	transform.Rotate (moveTouchPad.position.y*Time.deltaTime*8,0,0);

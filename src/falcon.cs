@@ -130,15 +130,13 @@ public class falcon : MonoBehaviour {
 	}
 
 	public void FixedUpdate() {
-	bool ff = true;
-
 	// Forward motion is a direct translate of speed/200 per physics step, so speed 10 moves 0.05
 	// units each step.
 	transform.Translate(0, 0, speed / 200);
 
 	// Lift is applied only above speed 4 while on the runway. allowTakeoff is never set false in
 	// this class, so air control stays enabled after the first takeoff.
-	if (speed > 4 && checkifonrunway == ff)
+	if (speed > 4 && checkifonrunway)
 		{
 		allowTakeoff = true;
 		touchedrunway = false;
@@ -147,8 +145,6 @@ public class falcon : MonoBehaviour {
 	}
 
 	public void Update () {
-	bool yy = true;
-
 	// Speed eases toward the throttle. At 60 fps about 0.17% of the gap is closed each frame.
 	speed = Mathf.Lerp (speed, vSliderValue, Time.deltaTime * 0.100f);
 
@@ -209,7 +205,7 @@ public class falcon : MonoBehaviour {
 	}
 
 	// Airborne control: this block runs only after takeoff and while not touching the runway.
-	if (allowTakeoff == yy && touchedrunway != yy)
+	if (allowTakeoff && !touchedrunway)
 	{
 	if (moveTouchPad.position.y <= 0) transform.Rotate (moveTouchPad.position.y * Time.deltaTime * 3 ,0 , 0);
     if (moveTouchPad.position.y > 0) transform.Rotate (moveTouchPad.position.y * Time.deltaTime * 3 ,0 , 0);

@@ -212,11 +212,10 @@ public class jetcontrol : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Move per frame, not per second: speed 15 moves 0.5 units each frame.
 		transform.Translate(0f, 0f, speed / 30f);
 		// Takeoff is allowed once speed passes 4 while on the runway.
-		if (!(speed <= 4f) && checkifonrunway == flag)
+		if (!(speed <= 4f) && checkifonrunway)
 		{
 			allowTakeoff = true;
 			touchedrunway = false;
@@ -334,7 +333,7 @@ public class jetcontrol : MonoBehaviour
 		}
 		// Airborne flight uses the same steering as the runway block but with gains of 40 and 23,
 		// plus pitch from the move stick.
-		if (allowTakeoff == flag && touchedrunway != flag)
+		if (allowTakeoff && !touchedrunway)
 		{
 			if (!(moveTouchPad.position.y > 0f))
 			{
