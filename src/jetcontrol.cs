@@ -215,7 +215,7 @@ public class jetcontrol : MonoBehaviour
 		// Move per frame, not per second: speed 15 moves 0.5 units each frame.
 		transform.Translate(0f, 0f, speed / 30f);
 		// Takeoff is allowed once speed passes 4 while on the runway.
-		if (!(speed <= 4f) && checkifonrunway)
+		if (speed > 4f && checkifonrunway)
 		{
 			allowTakeoff = true;
 			touchedrunway = false;
@@ -226,7 +226,7 @@ public class jetcontrol : MonoBehaviour
 		// Sink rate falls with speed: speed 1 gives 4.2, speed 1.7 gives about 0.14.
 		grav = 10f - speed * 5.8f;
 		// Sinking applies only off the runway and at speed 3.5 or below.
-		if (!(grav <= -0.12f) && !(speed > 3.5f) && !checkifonrunway)
+		if (grav > -0.12f && speed <= 3.5f && !checkifonrunway)
 		{
 			transform.Translate(Vector3.down * Time.deltaTime * grav);
 		}
@@ -241,67 +241,67 @@ public class jetcontrol : MonoBehaviour
 		// of 18.
 		if (touchedrunway)
 		{
-			if (!(rotateTouchPad.position.y >= 0f))
+			if (rotateTouchPad.position.y < 0f)
 			{
 				transform.Rotate(0f, -speed * Time.deltaTime * 1.2f, 0f);
 			}
-			if (!(rotateTouchPad.position.y <= 0f))
+			if (rotateTouchPad.position.y > 0f)
 			{
 				transform.Rotate(0f, speed * Time.deltaTime * 1.2f, 0f);
 			}
 			moveTouchPad.position.x = 0f;
 			rotateTouchPad.position.x = 0f;
 			moveTouchPad.position.y = 0f;
-			if (!(speed <= 0f))
+			if (speed > 0f)
 			{
 				transform.Rotate(0f, Time.deltaTime * 18f * rightleftsoft, 0f);
 			}
-			if (!(speed <= 0f))
+			if (speed > 0f)
 			{
 				transform.Rotate(0f, 0f, Time.deltaTime * 18f * (1f - rightleftsoftabs - diveblocker) * rotateTouchPad.position.x * -1f);
 			}
-			if (!(rotateTouchPad.position.x >= 0f) && !(rotationz <= 0f) && !(rotationz >= 90f))
+			if (rotateTouchPad.position.x < 0f && rotationz > 0f && rotationz < 90f)
 			{
 				// Euler z runs 0 to 360, so left bank is under 90 and right bank over 270; 7.92
 				// equals 360 times 2.2 over 100, making both sides symmetric about zero.
 				rightleftsoft = rotationz * 2.2f / 100f * -1f;
 			}
-			if (!(rotateTouchPad.position.x <= 0f) && !(rotationz <= 270f))
+			if (rotateTouchPad.position.x > 0f && rotationz > 270f)
 			{
 				rightleftsoft = 7.92f - rotationz * 2.2f / 100f;
 			}
-			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && !(rightleftsoft <= 0f))
+			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && rightleftsoft > 0f)
 			{
 				// With the stick centred, bank input decays by 40% of its value per second.
 				rightleftsoft -= 0.4f * Time.deltaTime * rightleftsoft;
 			}
-			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && !(rightleftsoft >= 0f))
+			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && rightleftsoft < 0f)
 			{
 				rightleftsoft += 0.4f * Time.deltaTime * -rightleftsoft;
 			}
-			if (!(rightleftsoft <= 1f))
+			if (rightleftsoft > 1f)
 			{
 				rightleftsoft = 1f;
 			}
-			if (!(rightleftsoft >= -1f))
+			if (rightleftsoft < -1f)
 			{
 				rightleftsoft = -1f;
 			}
 			// Values within 0.01 of zero snap to zero to end the decay.
-			if (!(rightleftsoft <= -0.01f) && !(rightleftsoft >= 0.01f))
+			if (rightleftsoft > -0.01f && rightleftsoft < 0.01f)
 			{
 				rightleftsoft = 0f;
 			}
 			rightleftsoftabs = Mathf.Abs(rightleftsoft);
-			if (!(rotationx >= 90f))
+			if (rotationx < 90f)
 			{
 				divesalto = rotationx / 10f;
 			}
-			if (!(rotationx <= 90f))
+			if (rotationx > 90f)
 			{
 				divesalto = rotationx / -10f;
 			}
-			if (!(rotationx >= 90f))
+			if (rotationx < 90f)
 			{
 				// Nose-down pitch under 90 reduces roll authority through diveblocker.
 				diveblocker = rotationx / 200f;
@@ -310,22 +310,22 @@ public class jetcontrol : MonoBehaviour
 			{
 				diveblocker = 0f;
 			}
-			if (!(rotationz >= 180f) && !(rotateTouchPad.position.x <= 0f))
+			if (rotationz < 180f && rotateTouchPad.position.x > 0f)
 			{
 				transform.Rotate(0f, 0f, rightleftsoft * Time.deltaTime * 18f);
 			}
-			if (!(rotationz <= 180f) && !(rotateTouchPad.position.x >= 0f))
+			if (rotationz > 180f && rotateTouchPad.position.x < 0f)
 			{
 				transform.Rotate(0f, 0f, rightleftsoft * Time.deltaTime * 18f);
 			}
 			// With the stick centred, the plane rolls back toward level from either side.
 			if (rotateTouchPad.position.x == 0f)
 			{
-				if (!(rotationz >= 135f))
+				if (rotationz < 135f)
 				{
 					transform.Rotate(0f, 0f, rightleftsoftabs * Time.deltaTime * -18f);
 				}
-				if (!(rotationz <= 225f))
+				if (rotationz > 225f)
 				{
 					transform.Rotate(0f, 0f, rightleftsoftabs * Time.deltaTime * 18f);
 				}
@@ -335,60 +335,60 @@ public class jetcontrol : MonoBehaviour
 		// plus pitch from the move stick.
 		if (allowTakeoff && !touchedrunway)
 		{
-			if (!(moveTouchPad.position.y > 0f))
+			if (moveTouchPad.position.y <= 0f)
 			{
 				transform.Rotate(moveTouchPad.position.y * Time.deltaTime * 20f, 0f, 0f);
 			}
-			if (!(moveTouchPad.position.y <= 0f))
+			if (moveTouchPad.position.y > 0f)
 			{
 				transform.Rotate(moveTouchPad.position.y * Time.deltaTime * 20f, 0f, 0f);
 			}
-			if (!(speed <= 0f))
+			if (speed > 0f)
 			{
 				transform.Rotate(0f, Time.deltaTime * 40f * rightleftsoft, 0f);
 			}
-			if (!(speed <= 0f))
+			if (speed > 0f)
 			{
 				transform.Rotate(0f, 0f, Time.deltaTime * 40f * (1f - rightleftsoftabs - diveblocker) * rotateTouchPad.position.x * -1f);
 			}
-			if (!(rotateTouchPad.position.x >= 0f) && !(rotationz <= 0f) && !(rotationz >= 90f))
+			if (rotateTouchPad.position.x < 0f && rotationz > 0f && rotationz < 90f)
 			{
 				rightleftsoft = rotationz * 2.2f / 100f * -1f;
 			}
-			if (!(rotateTouchPad.position.x <= 0f) && !(rotationz <= 270f))
+			if (rotateTouchPad.position.x > 0f && rotationz > 270f)
 			{
 				rightleftsoft = 7.92f - rotationz * 2.2f / 100f;
 			}
-			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && !(rightleftsoft <= 0f))
+			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && rightleftsoft > 0f)
 			{
 				rightleftsoft -= 0.4f * Time.deltaTime * rightleftsoft;
 			}
-			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && !(rightleftsoft >= 0f))
+			if (rotateTouchPad.position.x == 0f && rightleftsoft != 0f && rightleftsoft < 0f)
 			{
 				rightleftsoft += 0.4f * Time.deltaTime * -rightleftsoft;
 			}
-			if (!(rightleftsoft <= 1f))
+			if (rightleftsoft > 1f)
 			{
 				rightleftsoft = 1f;
 			}
-			if (!(rightleftsoft >= -1f))
+			if (rightleftsoft < -1f)
 			{
 				rightleftsoft = -1f;
 			}
-			if (!(rightleftsoft <= -0.01f) && !(rightleftsoft >= 0.01f))
+			if (rightleftsoft > -0.01f && rightleftsoft < 0.01f)
 			{
 				rightleftsoft = 0f;
 			}
 			rightleftsoftabs = Mathf.Abs(rightleftsoft);
-			if (!(rotationx >= 90f))
+			if (rotationx < 90f)
 			{
 				divesalto = rotationx / 10f;
 			}
-			if (!(rotationx <= 90f))
+			if (rotationx > 90f)
 			{
 				divesalto = rotationx / -10f;
 			}
-			if (!(rotationx >= 90f))
+			if (rotationx < 90f)
 			{
 				diveblocker = rotationx / 200f;
 			}
@@ -396,21 +396,21 @@ public class jetcontrol : MonoBehaviour
 			{
 				diveblocker = 0f;
 			}
-			if (!(rotationz >= 180f) && !(rotateTouchPad.position.x <= 0f))
+			if (rotationz < 180f && rotateTouchPad.position.x > 0f)
 			{
 				transform.Rotate(0f, 0f, rightleftsoft * Time.deltaTime * 40f);
 			}
-			if (!(rotationz <= 180f) && !(rotateTouchPad.position.x >= 0f))
+			if (rotationz > 180f && rotateTouchPad.position.x < 0f)
 			{
 				transform.Rotate(0f, 0f, rightleftsoft * Time.deltaTime * 40f);
 			}
 			if (rotateTouchPad.position.x == 0f)
 			{
-				if (!(rotationz >= 135f))
+				if (rotationz < 135f)
 				{
 					transform.Rotate(0f, 0f, rightleftsoftabs * Time.deltaTime * -23f);
 				}
-				if (!(rotationz <= 225f))
+				if (rotationz > 225f)
 				{
 					transform.Rotate(0f, 0f, rightleftsoftabs * Time.deltaTime * 23f);
 				}
