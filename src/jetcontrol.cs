@@ -134,8 +134,8 @@ public class jetcontrol : MonoBehaviour
 		// Stays false until the first runway exit, so no touchdown sound plays at the start on the
 		// runway.
 		checktouchaudio = false;
-		speed = (0);
-		vSliderValue = (0);
+		speed = 0;
+		vSliderValue = 0;
 	}
 
 	public virtual void OnGUI()
@@ -196,7 +196,7 @@ public class jetcontrol : MonoBehaviour
 		{
 			// Leaving the runway sets drag to 60 and arms the touchdown sound for the next
 			// landing.
-			rigidbody.drag = (60);
+			rigidbody.drag = 60;
 			checkifonrunway = false;
 			displaybrake = false;
 			touchedrunway = false;

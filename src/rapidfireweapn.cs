@@ -47,7 +47,7 @@ public class rapidfireweapn : MonoBehaviour
 	public virtual void Awake()
 	{
 		// The sequence counter starts at 1 rather than 0.
-		sequence = (1);
+		sequence = 1;
 	}
 
 	public virtual void Main()
