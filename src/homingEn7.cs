@@ -14,22 +14,22 @@ public class homingEn7 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Called every frame, so the pending destroy is rescheduled each time; the object does not
-		// last past this call's timer.
+		// Repeated calls keep the earliest schedule, so the missile is removed five seconds after
+		// its first frame.
 		Destroy(gameObject, 5f);
-		GameObject[] array = GameObject.FindGameObjectsWithTag("followme");
+		GameObject[] gameobjects = GameObject.FindGameObjectsWithTag("followme");
 		GameObject nearest = null;
-		float num = float.PositiveInfinity;
+		float distance = float.PositiveInfinity;
 		
 		float sqrMagnitude;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < gameobjects.Length; i++)
 		{
-			sqrMagnitude = (transform.position - array[i].transform.position).sqrMagnitude;
+			sqrMagnitude = (transform.position - gameobjects[i].transform.position).sqrMagnitude;
 			// Strict less-than, so on equal distances the first object found stays the nearest.
-			if (!(sqrMagnitude >= num))
+			if (sqrMagnitude < distance)
 			{
-				num = sqrMagnitude;
-				nearest = array[i];
+				distance = sqrMagnitude;
+				nearest = gameobjects[i];
 			}
 		}
 		if (nearest != null)
