@@ -13,12 +13,12 @@ public class homing8 : MonoBehaviour {
 		GameObject closest = null;
 		float distance = Mathf.Infinity;
 
-		foreach (GameObject ua in gameobjects) {
-			Vector3 diff = this.transform.position - ua.transform.position;
+		foreach (GameObject target in gameobjects) {
+			Vector3 diff = this.transform.position - target.transform.position;
 			// Squared distance is enough for comparing and avoids a square root.
 			float cur = diff.sqrMagnitude;
 			if (cur < distance) {
-				closest = ua;
+				closest = target;
 				distance = cur;
 			}
 		}

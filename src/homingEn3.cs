@@ -14,11 +14,11 @@ public class homingEn3 : MonoBehaviour {
 		GameObject closest = null;
 		float distance = Mathf.Infinity;
 
-		foreach (GameObject ua in gameobjects) {
-			Vector3 diff = this.transform.position - ua.transform.position;
+		foreach (GameObject target in gameobjects) {
+			Vector3 diff = this.transform.position - target.transform.position;
 			float cur = diff.sqrMagnitude;
 			if (cur < distance) {
-				closest = ua;
+				closest = target;
 				distance = cur;
 			}
 		}
