@@ -17,8 +17,8 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = false;
-		((menu)Camera.GetComponent(typeof(menu))).enabled = true;
+		Camera.GetComponent<selectaircraft>().enabled = false;
+		Camera.GetComponent<menu>().enabled = true;
 	}
 
 	public virtual void OnGUI()
@@ -27,47 +27,47 @@ public class menu : MonoBehaviour
 		if (GUI.Button(new Rect(10f, 50f, 200f, 50f), "Grassy Hills"))
 		{
 			// The spawned prefab is removed after 3 seconds.
-			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Destroy(Instantiate(prefab.gameObject), 3f);
 			// Additive load keeps this scene's objects, including the camera holding both
 			// components.
 			Application.LoadLevelAdditive(1);
-			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
-			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+			Camera.GetComponent<selectaircraft>().enabled = true;
+			Camera.GetComponent<menu>().enabled = false;
 		}
 		if (GUI.Button(new Rect(10f, 110f, 200f, 50f), "Ocean Islands"))
 		{
-			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Destroy(Instantiate(prefab.gameObject), 3f);
 			Application.LoadLevelAdditive(2);
-			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
-			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+			Camera.GetComponent<selectaircraft>().enabled = true;
+			Camera.GetComponent<menu>().enabled = false;
 		}
 		if (GUI.Button(new Rect(10f, 170f, 200f, 50f), "Valley Ranges"))
 		{
-			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Destroy(Instantiate(prefab.gameObject), 3f);
 			Application.LoadLevelAdditive(3);
-			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
-			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+			Camera.GetComponent<selectaircraft>().enabled = true;
+			Camera.GetComponent<menu>().enabled = false;
 		}
 		if (GUI.Button(new Rect(10f, 230f, 200f, 50f), "Snowy Mountains"))
 		{
-			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Destroy(Instantiate(prefab.gameObject), 3f);
 			Application.LoadLevelAdditive(4);
-			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
-			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+			Camera.GetComponent<selectaircraft>().enabled = true;
+			Camera.GetComponent<menu>().enabled = false;
 		}
 		if (GUI.Button(new Rect(10f, 290f, 200f, 50f), "Desert Dunes"))
 		{
-			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Destroy(Instantiate(prefab.gameObject), 3f);
 			Application.LoadLevelAdditive(5);
-			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
-			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+			Camera.GetComponent<selectaircraft>().enabled = true;
+			Camera.GetComponent<menu>().enabled = false;
 		}
 		if (GUI.Button(new Rect(10f, 350f, 200f, 50f), "Mountain Ranges"))
 		{
-			Destroy((GameObject)Instantiate(prefab.gameObject), 3f);
+			Destroy(Instantiate(prefab.gameObject), 3f);
 			Application.LoadLevelAdditive(6);
-			((selectaircraft)Camera.GetComponent(typeof(selectaircraft))).enabled = true;
-			((menu)Camera.GetComponent(typeof(menu))).enabled = false;
+			Camera.GetComponent<selectaircraft>().enabled = true;
+			Camera.GetComponent<menu>().enabled = false;
 		}
 	}
 
