@@ -47,9 +47,9 @@ public class SeagullAI : MonoBehaviour
 			Vector3 forward = transform.TransformDirection(Vector3.forward);
 			transform.position += forward * moveSpeed * Time.deltaTime;
 			
-			// Advances once the target is within 10 units in local space, wrapping to the first
-			// waypoint after the last.
-			if (relativePos.magnitude < 10)
+			// Advances once the target is within magnitudeMax units in local space, wrapping to the
+			// first waypoint after the last.
+			if (relativePos.magnitude < magnitudeMax)
 			{
 				currentWaypoint++;
 				if (currentWaypoint >= waypoints.Length) {
